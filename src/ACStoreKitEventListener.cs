@@ -1,0 +1,7 @@
+using UnityEngine;
+#if UNITY_IPHONE
+
+public class ACStoreKitEventListener : MonoBehaviour
+{
+}
+#endif
