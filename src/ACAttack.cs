@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The rider's attack component; ACPlayer only looks it up.
+/// </summary>
+public class ACAttack : MonoBehaviour {
+}
