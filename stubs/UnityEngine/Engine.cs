@@ -63,7 +63,7 @@ namespace UnityEngine
 		{
 			Debug.Log("Application.LoadLevel " + name);
 			foreach (GameObject g in GameObject.all.ToArray())
-				if (!g.keep && g.transform.parent == null) Object.Destroy(g);
+				if (!g.destroyed && !g.keep && g.transform.parent == null) Object.Destroy(g);
 			loadedLevelName = name;
 			if (Host.loadScene != null) Host.loadScene(name);
 		}
