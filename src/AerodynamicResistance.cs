@@ -3,7 +3,7 @@ using UnityEngine;
 public class AerodynamicResistance : MonoBehaviour {
 	public Vector3 coefficients = new Vector3(3.0f, 4.0f, 0.5f);
 	
-	void Update () {
+	void FixedUpdate () {
 		// Works in local axes so each axis gets its own coefficient: sideways 3, vertical 4,
 		// forward 0.5.
 		Vector3 localVelocity = transform.InverseTransformDirection(rigidbody.velocity);

@@ -158,8 +158,15 @@ public class RaceTests : SceneTest
 		GameObject bike = Make("Bike");
 		bike.AddComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
 		bike.AddComponent<AerodynamicResistance>();
-		Frames(2);
-		Assert.Equal(10f - 100f * Host.step, bike.rigidbody.velocity.z, 3);
+		Frames(1);
+		float speed = 10f - 100f * Host.step;
+		Assert.Equal(speed, bike.rigidbody.velocity.z, 3);
+		// Paused frames run no physics step, so they add no drag.
+		Time.timeScale = 0f;
+		Frames(3);
+		Time.timeScale = 1f;
+		Frames(1);
+		Assert.Equal(speed - speed * speed * Host.step, bike.rigidbody.velocity.z, 3);
 	}
 
 	[Fact]
