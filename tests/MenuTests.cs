@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 14: the menu scripts joined as a scene holds them, clicked as NGUI does.
+/// The menu scripts joined as a scene holds them, clicked as NGUI does.
 /// </summary>
 public class MenuTests : SceneTest
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 15 to 18: the race scene joined as a level holds it, the player made from its prefab.
+/// The race scene joined as a level holds it, the player made from its prefab.
 /// </summary>
 public class RaceTests : SceneTest
 {
